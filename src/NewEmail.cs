@@ -102,11 +102,11 @@ namespace MailTo
             // value uses the plain address.
             if (GAFD == "true")
             {
-                SendURL = Protocol + Gmail_URL + "/a/" + Domain + "/" + Compose_cmd + EncodedLink;
+                SendURL = Protocol + "://" + Gmail_URL + "/a/" + Domain + "/" + Compose_cmd + EncodedLink;
             }
             else
             {
-                SendURL = Protocol + Gmail_URL + "/" + Compose_cmd + EncodedLink;
+                SendURL = Protocol + "://" + Gmail_URL + "/" + Compose_cmd + EncodedLink;
             }
             // get the default browser
             GetDefaultBrowser();
@@ -119,9 +119,7 @@ namespace MailTo
             }
             else
             {
-                // No space is inserted, so this only yields a separate argument when the stored
-                // command already ends with one.
-                Browser_CMD = DefaultBroswer + "\"" + QuotedURL.Trim() + "\"";
+                Browser_CMD = DefaultBroswer + " \"" + QuotedURL.Trim() + "\"";
             }
 
 

@@ -110,6 +110,11 @@ namespace MailTo
             }
             // get the default browser
             GetDefaultBrowser();
+            // With no browser registered there is nothing to open the link in
+            if (DefaultBroswer == null)
+            {
+                return;
+            }
             // Keep quotes in the link from ending the quoted argument
             string QuotedURL = SendURL.Replace("\"", "%22");
             // Check to see if the command is %1

@@ -86,7 +86,7 @@ namespace MailTo
 
                 // Only cmdLine[1] is used. Any further arguments are ignored.
                 NewEmail SendMail = new NewEmail(cmdLine[1]);
-                SendMail.SendEmail((string)Main_Settings.Domain, (string)Main_Settings.Protocol, (string)Main_Settings.GAFD);
+                SendMail.SendEmail(Main_Settings.Domain, Main_Settings.Protocol, Main_Settings.GAFD);
             }
         }
     }
